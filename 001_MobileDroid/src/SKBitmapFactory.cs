@@ -1,0 +1,33 @@
+using SkiaSharp;
+using Mobile.Services;
+using Android.App;
+using Xamarin.Essentials;
+using System.IO;
+
+namespace Mobile.Droid
+{
+    public class SKBitmapFactory : ISKBitmapFactory
+    {
+        public SKBitmap GetBitmap(string imagePath)
+        {
+
+            if (DeviceDisplay.MainDisplayInfo.Density <= 1.0)
+            {
+                imagePath += ".png";
+            }
+            else if (DeviceDisplay.MainDisplayInfo.Density <= 2.0)
+            {
+                imagePath += "@2x.png";
+            }
+            if (DeviceDisplay.MainDisplayInfo.Density > 2)
+            {
+                imagePath += "@3x.png";
+            }
+
+            using (Stream bt = Application.Context.Assets.Open(imagePath))
+            {                
+                return SKBitmap.Decode(bt);
+            }    
+        }
+    }
+}
