@@ -19,8 +19,8 @@ namespace Common
         /// <summary>
         /// The first and last locations bound the reported track.
         /// </summary>
-        public Location FirstLocation { get; set; }
-        public Location LastLocation { get; set; }
+        public LatLng FirstLocation { get; set; }
+        public LatLng LastLocation { get; set; }
         public List<PlayerForReplay> Players { get; set; }
     }
 

@@ -66,9 +66,7 @@ namespace Common
                     string platoonTemp = PlatoonName == null ? "" : PlatoonName.ToString().Replace(',', comma);
                     string teamIdStr = TeamId == null ? "" : TeamId.ToString();
                     string teamTemp = TeamName == null ? "" : TeamName.ToString().Replace(',', comma);
-                    // The Label field is written without comma escaping, so a comma in Label moves
-                    // every later field along by one.
-                    return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{(int)Level},{Label},{squadIdStr},{squadTemp},{platoonIdStr},{platoonTemp},{companyIdStr},{companyTemp},{teamIdStr},{teamTemp}");
+                    return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{(int)Level},{Label?.Replace(',', comma)},{squadIdStr},{squadTemp},{platoonIdStr},{platoonTemp},{companyIdStr},{companyTemp},{teamIdStr},{teamTemp}");
                 case AssetType.FriendlyPOI:
                 case AssetType.EnemyPOI:
                 case AssetType.AttackOrder:
@@ -149,7 +147,7 @@ namespace Common
                         Latitude = double.Parse(parts[2], CultureInfo.InvariantCulture),
                         Longitude = double.Parse(parts[3], CultureInfo.InvariantCulture),
                         Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[4]),
-                        Label = parts[5],
+                        Label = parts[5].Replace(comma, ','),
                         IsActive = true,
                         SquadId = squadId,
                         PlatoonId = platoonId,
