@@ -6,7 +6,6 @@ namespace Mobile.Droid {
 	/// <summary>
 	///  Helper class od definitions defined by resource compiler in file: obj\Debug\union\resources\mergedResources.flata
 	/// </summary>
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		public partial class Xml {
 			// aapt resource value: 0x7F110000

@@ -425,6 +425,7 @@ namespace Mobile.Droid {
             public const int user2 = 2131165604;
             public const int wallet = 2131165605;
             public const int xamarin_logo = 2131165606;
+            public const int alertgreen = 2131165607;
             
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

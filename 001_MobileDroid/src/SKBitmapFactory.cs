@@ -3,6 +3,7 @@ using Mobile.Services;
 using Android.App;
 using Xamarin.Essentials;
 using System.IO;
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Droid.SKBitmapFactory))]
 
 namespace Mobile.Droid
 {

@@ -1,5 +1,6 @@
 using Mobile.Services;
 using Xamarin.Forms;
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Droid.SafeArea))]
 
 
 namespace Mobile.Droid
