@@ -154,6 +154,7 @@ namespace Mobile.Droid.Location
                         .SetColor(Color.Red.ToArgb())
                         .SetContentIntent(BuildIntentToShowMainActivity())
                         .SetOngoing(true)
+                        .AddAction(BuildStopServiceAction())
                         .Build();
                     StartForeground(Constants.SERVICE_RUNNING_NOTIFICATION_ID, notification);
                 }
@@ -164,6 +165,7 @@ namespace Mobile.Droid.Location
                     .SetColor(Color.Red.ToArgb())
                     .SetContentIntent(BuildIntentToShowMainActivity())
                     .SetOngoing(true)
+                    .AddAction(BuildStopServiceAction())
                     .Build();
                     StartForeground(Constants.SERVICE_RUNNING_NOTIFICATION_ID, notification);
 
