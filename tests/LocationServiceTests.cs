@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
+using Android.OS;
 using Common;
 using Mobile;
 using Mobile.Droid;
@@ -54,6 +55,29 @@ namespace Tests
                 Assert.Equal(sent, server.Locations.Length);
                 Assert.Contains(server.Messages, m => m.Message == "OnStartCommand: The service is starting.");
                 Assert.All(server.Messages, m => Assert.Equal("Scout", m.Nickname));
+            }
+        }
+
+        [Fact]
+        public void BeforeAndroidOTheNotificationHasNoChannelAndTheSameStopAction()
+        {
+            using (var server = SignIn(Join()))
+            {
+                Build.VERSION.SdkInt = BuildVersionCodes.O - 1;
+                try
+                {
+                    Launch();
+
+                    var notification = Shown().Single();
+                    Assert.Null(notification.ChannelId);
+                    Assert.Equal(Resource.Drawable.alertgreen, notification.Icon);
+                    Assert.Equal("Stop Service", notification.Actions.Single().Title);
+                    StopAndWait(server);
+                }
+                finally
+                {
+                    Build.VERSION.SdkInt = BuildVersionCodes.O;
+                }
             }
         }
 
