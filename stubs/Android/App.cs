@@ -56,18 +56,12 @@ namespace Android.App
 
     public class Activity : Context
     {
-        /// <summary>
-        /// The intent that started this activity.
-        /// </summary>
-        public Intent Intent { get; private set; }
-
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
 
-        internal void Launch(Intent intent)
+        internal void Launch()
         {
-            Intent = intent;
             OnCreate(null);
         }
     }
@@ -153,7 +147,7 @@ namespace Android.App
         public StatusBarNotification[] GetActiveNotifications()
         {
             lock (posted)
-                return posted.Select(p => new StatusBarNotification(p.Key, p.Value)).ToArray();
+                return posted.Values.Select(n => new StatusBarNotification(n)).ToArray();
         }
     }
 

@@ -56,7 +56,7 @@ namespace Android.Content
 
         public void StartActivity(Intent intent)
         {
-            ((Activity)Activator.CreateInstance(intent.Component)).Launch(intent);
+            ((Activity)Activator.CreateInstance(intent.Component)).Launch();
         }
 
         internal static void Forget(Android.App.Service service)
@@ -68,8 +68,6 @@ namespace Android.Content
 
     public class Intent
     {
-        private readonly Dictionary<string, object> extras = new Dictionary<string, object>();
-
         public Intent(Context packageContext, Type type)
         {
             Component = type;
@@ -80,7 +78,6 @@ namespace Android.Content
         /// </summary>
         internal Type Component { get; }
         public string Action { get; set; }
-        public ActivityFlags Flags { get; private set; }
 
         public Intent SetAction(string action)
         {
@@ -88,15 +85,16 @@ namespace Android.Content
             return this;
         }
 
+        /// <summary>
+        /// Nothing here reads an intent's flags or extras, so they are not kept.
+        /// </summary>
         public Intent SetFlags(ActivityFlags flags)
         {
-            Flags = flags;
             return this;
         }
 
         public Intent PutExtra(string name, bool value)
         {
-            extras[name] = value;
             return this;
         }
     }

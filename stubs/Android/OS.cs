@@ -111,17 +111,15 @@ namespace Android.Runtime
 namespace Android.Service.Notification
 {
     /// <summary>
-    /// A notification on show, with the id it was posted under.
+    /// A notification on show.
     /// </summary>
     public class StatusBarNotification
     {
-        public StatusBarNotification(int id, Android.App.Notification notification)
+        public StatusBarNotification(Android.App.Notification notification)
         {
-            Id = id;
             Notification = notification;
         }
 
-        public int Id { get; }
         public Android.App.Notification Notification { get; }
     }
 }
