@@ -42,7 +42,7 @@ namespace Example
             Console.WriteLine("Tapping Stop Service");
             notification.Actions.Single(a => a.Title == "Stop Service").ActionIntent.Send();
             Console.WriteLine($"Notifications on show: {notifications.GetActiveNotifications().Length}");
-            // The pass already posted runs once more and reports the stop.
+            // Lets the service's last debug messages reach the server.
             Thread.Sleep(3000);
         }
     }

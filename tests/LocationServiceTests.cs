@@ -23,8 +23,6 @@ namespace Tests
     /// </summary>
     public class LocationServiceTests
     {
-        private const string forcedStop = "SERVICE WAS FORCED STOPPED !!!!!";
-
         [Fact]
         public void MainActivityStartsTheServiceThatPushesAtThePeriodUntilItsStopAction()
         {
@@ -151,6 +149,21 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AStickyRestartWithNoIntentStartsTheServiceInTheForeground()
+        {
+            using (var server = SignIn(Join()))
+            {
+                var service = new LocationService();
+                service.OnCreate();
+                service.OnStartCommand(null, 0, 1);
+
+                Assert.True(Until(() => server.Locations.Length == 1, 1000));
+                Assert.Single(Shown());
+                service.StopSelf();
+            }
+        }
+
         /// <summary>
         /// Points the app at a new server and sets the device, as sign-in and a join would.
         /// </summary>
@@ -183,12 +196,12 @@ namespace Tests
         }
 
         /// <summary>
-        /// Taps Stop Service, then waits for the pass already posted to report the stop.
+        /// Taps Stop Service, then waits for the service to report its stop.
         /// </summary>
         private static void StopAndWait(RecordingServer server)
         {
             Shown().Single().Actions.Single().ActionIntent.Send();
-            Assert.True(Until(() => server.Messages.Any(m => m.Message == forcedStop), 12000));
+            Assert.True(Until(() => server.Messages.Any(m => m.Message == "SERVICE STOP"), 1000));
         }
 
         private static bool Until(Func<bool> condition, int milliseconds)

@@ -68,12 +68,13 @@ namespace Mobile.Droid.Location
         {
             try
             {
-                ApiFactory.SendDebugMessage("SERVICE COMMAND:" + intent.Action);
-                if (intent.Action.Equals(Constants.ACTION_START_SERVICE))
+                ApiFactory.SendDebugMessage("SERVICE COMMAND:" + intent?.Action);
+                // A sticky restart brings a null intent, and it starts the service as a start does.
+                if (intent?.Action == null || intent.Action.Equals(Constants.ACTION_START_SERVICE))
                 {
                     if (isRunning)
                     {
-                        ApiFactory.SendDebugMessage("OnStartCommand: The service is already running." + intent.Action);
+                        ApiFactory.SendDebugMessage("OnStartCommand: The service is already running." + intent?.Action);
                     }
                     else
                     {
@@ -98,7 +99,7 @@ namespace Mobile.Droid.Location
             }
             catch (Exception ex)
             {
-               
+                ApiFactory.SendDebugMessage("OnStartCommand: " + ex.Message);
             }
 
             // Sticky asks the system to recreate the service if its process is killed.
@@ -122,6 +123,7 @@ namespace Mobile.Droid.Location
         public override void OnDestroy()
         {
             // Stop the handler.
+            handler.RemoveCallbacks(runnable);
             forceStop = true;
             isRunning = false;
             ApiFactory.SendDebugMessage("SERVICE STOP");
@@ -173,7 +175,8 @@ namespace Mobile.Droid.Location
             }
             catch (Exception ex)
             {
-                
+                // OnStartCommand reports it, and the service is not marked running.
+                throw;
             }
         }
 
