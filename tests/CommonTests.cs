@@ -28,7 +28,8 @@ namespace Tests
         [InlineData("")]
         [InlineData("ARES/JoinSquad")]
         [InlineData("OTHER/JoinSquad/1")]
-        public void DecodeQrGivesErrorForNullEmptyShortOrForeignText(string text)
+        [InlineData("ARES/Unknown/1")]
+        public void DecodeQrGivesErrorForNullEmptyShortForeignOrUnknownText(string text)
         {
             Assert.Equal(QrCommands.ERROR, QrCodeUtility.DecodeQr(text).Command);
         }
@@ -68,6 +69,8 @@ namespace Tests
             Assert.Equal(6, text.Split(',').Length);
             Assert.Equal((record.Id, AssetType.AttackOrder, 1.5, 2.5, record.CreatorId, PlayerLevel.PlatoonLeader, ""),
                 (back.Id, back.Type, back.Latitude, back.Longitude, back.CreatorId, back.Level, back.Label));
+            record.CreatorId = null;
+            Assert.Null(TrackRecord.Decompress(record.Compress()).CreatorId);
         }
 
         [Fact]
@@ -87,6 +90,8 @@ namespace Tests
             Assert.Equal(("Hill, north", "Go, now", PlayerLevel.General, "rgba(1,2,3,1)", record.CreatorId),
                 (back.Label, back.Description, back.Level, back.FillColor, back.CreatorId));
             Assert.Equal(("Hill, north", "rgba(1,2,3,1)", null), (older.Label, older.FillColor, older.CreatorId));
+            record.CreatorId = null;
+            Assert.Null(TrackRecord.Decompress(record.Compress()).CreatorId);
         }
 
         [Fact]
@@ -108,6 +113,8 @@ namespace Tests
                 (back.Label, back.Description, back.IconName, back.CreatorId, back.FillColor));
             Assert.Equal(("flag", record.CreatorId, null), (withCreator.IconName, withCreator.CreatorId, withCreator.FillColor));
             Assert.Equal(("flag", null), (withoutCreator.IconName, withoutCreator.CreatorId));
+            record.CreatorId = null;
+            Assert.Null(TrackRecord.Decompress(record.Compress()).CreatorId);
         }
 
         [Fact]

@@ -36,11 +36,14 @@ namespace Common
             {
                 return new QrDecodeResult() { Command = QrCommands.ERROR };
             }
-            // Enum.Parse throws on a command name that QrCommands does not define, instead of
-            // returning ERROR.
+            // A command name that QrCommands does not define gives ERROR too.
+            if (!Enum.TryParse(qrCodeParts[1], out QrCommands command))
+            {
+                return new QrDecodeResult() { Command = QrCommands.ERROR };
+            }
             return new QrDecodeResult()
             {
-                Command = (QrCommands)Enum.Parse(typeof(QrCommands), qrCodeParts[1]),
+                Command = command,
                 Parameters = qrCodeParts.Skip(1).ToList()
             };
         }

@@ -72,8 +72,8 @@ namespace Common
                 case AssetType.AttackOrder:
                 case AssetType.DefendOrder:
                     // Level is written here as its enum name rather than its number. Enum.Parse
-                    // accepts either form. A null CreatorId gives an empty field, and Guid.Parse
-                    // rejects that on decoding.
+                    // accepts either form. A null CreatorId gives an empty field, which Decompress
+                    // reads back as null.
                     return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{CreatorId},{Level}");
                 case AssetType.MapAnnotation:
                     // Label, Description and FillColor must be non-null here, because Replace is
@@ -169,7 +169,7 @@ namespace Common
                         Type = type,
                         Latitude = double.Parse(parts[2], CultureInfo.InvariantCulture),
                         Longitude = double.Parse(parts[3], CultureInfo.InvariantCulture),
-                        CreatorId = System.Guid.Parse(parts[4]),
+                        CreatorId = parts[4] == "" ? null : (System.Guid?)System.Guid.Parse(parts[4]),
                         Label = "",
                         Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[5]),
                         IsActive = true
@@ -205,7 +205,7 @@ namespace Common
                             Description = parts[5].Replace(comma, ','),
                             Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[6]),
                             FillColor = parts[7].Replace(comma, ','),
-                            CreatorId = System.Guid.Parse(parts[8])
+                            CreatorId = parts[8] == "" ? null : (System.Guid?)System.Guid.Parse(parts[8])
                         };
                     }
                 case AssetType.Objective:
@@ -239,7 +239,7 @@ namespace Common
                             Description = parts[5].Replace(comma, ','),
                             Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[6]),
                             IconName = parts[7],
-                            CreatorId = System.Guid.Parse(parts[8])
+                            CreatorId = parts[8] == "" ? null : (System.Guid?)System.Guid.Parse(parts[8])
                         };
                     }
                     else if (parts.Length == 10)
@@ -255,7 +255,7 @@ namespace Common
                             Description = parts[5].Replace(comma, ','),
                             Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[6]),
                             IconName = parts[7],
-                            CreatorId = System.Guid.Parse(parts[8]),
+                            CreatorId = parts[8] == "" ? null : (System.Guid?)System.Guid.Parse(parts[8]),
                             FillColor = parts[9].Replace(comma, ',')
                         };
                     }
