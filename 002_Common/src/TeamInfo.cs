@@ -16,11 +16,11 @@ namespace Common
         public Guid GameId { get; set; }
         /// <summary>
         /// Compact form "id,name,color"; for example a team named Red with color red becomes
-        /// "&lt;guid&gt;,Red,red".
+        /// "&lt;guid&gt;,Red,red". A comma in the name or color is written as '|'.
         /// </summary>
         public string CompressToShort()
         {
-            return $"{Id},{Name},{Color}";
+            return $"{Id},{Name?.Replace(',', '|')},{Color?.Replace(',', '|')}";
         }
         /// <summary>
         /// Reverses CompressToShort and restores only Id, Name and Color; the other fields keep
@@ -29,13 +29,13 @@ namespace Common
         public static TeamInfo DecompressShort(string compress)
         {
             var parts = compress.Split(',');
-            // A comma inside the name or color gives more than three parts, so this throws.
+            // Commas inside the name and color are written as '|', so any other count is a bad text.
             if (parts.Length != 3)
             {
                 throw new Exception("Invalid compressed TeamInfo");
             }
             // Guid.Parse throws a FormatException when the first part is not a valid id.
-            return new TeamInfo { Id = Guid.Parse(parts[0]), Name = parts[1], Color = parts[2] };
+            return new TeamInfo { Id = Guid.Parse(parts[0]), Name = parts[1].Replace('|', ','), Color = parts[2].Replace('|', ',') };
         }
     }
 }
