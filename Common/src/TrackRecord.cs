@@ -41,7 +41,7 @@ namespace Common
         /// field when the string is split on ','. A literal '|' in the text comes back as a comma
         /// after decoding.
         /// </summary>
-        private const char comma = '|';
+        private const char commaReplacement = '|';
 
         /// <summary>
         /// Produces the comma-separated form, with fields in a fixed order per type that Decompress
@@ -59,14 +59,14 @@ namespace Common
                     // Null ids and names are written as empty fields so the field count stays at
                     // 14. Decompress turns those empty fields back into null.
                     string squadIdStr = SquadId == null ? "" : SquadId.ToString();
-                    string squadTemp = SquadName == null ? "" : SquadName.ToString().Replace(',', comma);
+                    string squadNameStr = SquadName == null ? "" : SquadName.Replace(',', commaReplacement);
                     string platoonIdStr = PlatoonId == null ? "" : PlatoonId.ToString();
-                    string companyTemp = CompanyName == null ? "" : CompanyName.ToString().Replace(',', comma);
+                    string companyNameStr = CompanyName == null ? "" : CompanyName.Replace(',', commaReplacement);
                     string companyIdStr = CompanyId == null ? "" : CompanyId.ToString();
-                    string platoonTemp = PlatoonName == null ? "" : PlatoonName.ToString().Replace(',', comma);
+                    string platoonNameStr = PlatoonName == null ? "" : PlatoonName.Replace(',', commaReplacement);
                     string teamIdStr = TeamId == null ? "" : TeamId.ToString();
-                    string teamTemp = TeamName == null ? "" : TeamName.ToString().Replace(',', comma);
-                    return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{(int)Level},{Label?.Replace(',', comma)},{squadIdStr},{squadTemp},{platoonIdStr},{platoonTemp},{companyIdStr},{companyTemp},{teamIdStr},{teamTemp}");
+                    string teamNameStr = TeamName == null ? "" : TeamName.Replace(',', commaReplacement);
+                    return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{(int)Level},{Label?.Replace(',', commaReplacement)},{squadIdStr},{squadNameStr},{platoonIdStr},{platoonNameStr},{companyIdStr},{companyNameStr},{teamIdStr},{teamNameStr}");
                 case AssetType.FriendlyPOI:
                 case AssetType.EnemyPOI:
                 case AssetType.AttackOrder:
@@ -78,7 +78,7 @@ namespace Common
                 case AssetType.MapAnnotation:
                     // Label, Description and FillColor must be non-null here, because Replace is
                     // called on each of them.
-                    return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{Label.Replace(',', comma)},{Description.Replace(',', comma)},{Level},{FillColor.Replace(',', comma)},{CreatorId}");
+                    return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{Label.Replace(',', commaReplacement)},{Description.Replace(',', commaReplacement)},{Level},{FillColor.Replace(',', commaReplacement)},{CreatorId}");
                 case AssetType.Objective:
                     // Fills in a default colour when none is set. This mutates the record itself,
                     // not only the output, and the colour's own commas are escaped by the line
@@ -87,7 +87,7 @@ namespace Common
                         FillColor = "rgba(247,88,29,1)";
                     // Field order puts IconName and CreatorId before FillColor. Decompress tells
                     // the layouts apart by field count: 8, 9 or 10.
-                    return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{Label.Replace(',', comma)},{Description.Replace(',', comma)},{Level},{IconName},{CreatorId},{FillColor.Replace(',', comma)}");
+                    return FormattableString.Invariant($"{Id},{(int)Type},{Latitude},{Longitude},{Label.Replace(',', commaReplacement)},{Description.Replace(',', commaReplacement)},{Level},{IconName},{CreatorId},{FillColor.Replace(',', commaReplacement)}");
 
                 default:
                     throw new Exception("Cannot compress TrackRecord");
@@ -132,13 +132,13 @@ namespace Common
                     if (parts[12] != "")
                         teamId = System.Guid.Parse(parts[12]);
                     if (parts[7] != "")
-                        squadName = parts[7].Replace(comma, ',');
+                        squadName = parts[7].Replace(commaReplacement, ',');
                     if (parts[9] != "")
-                        platoonName = parts[9].Replace(comma, ',');
+                        platoonName = parts[9].Replace(commaReplacement, ',');
                     if (parts[11] != "")
-                        companyName = parts[11].Replace(comma, ',');
+                        companyName = parts[11].Replace(commaReplacement, ',');
                     if (parts[13] != "")
-                        teamName = parts[13].Replace(comma, ',');
+                        teamName = parts[13].Replace(commaReplacement, ',');
 
                     return new TrackRecord
                     {
@@ -147,7 +147,7 @@ namespace Common
                         Latitude = double.Parse(parts[2], CultureInfo.InvariantCulture),
                         Longitude = double.Parse(parts[3], CultureInfo.InvariantCulture),
                         Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[4]),
-                        Label = parts[5].Replace(comma, ','),
+                        Label = parts[5].Replace(commaReplacement, ','),
                         IsActive = true,
                         SquadId = squadId,
                         PlatoonId = platoonId,
@@ -185,11 +185,11 @@ namespace Common
                             Type = type,
                             Latitude = double.Parse(parts[2], CultureInfo.InvariantCulture),
                             Longitude = double.Parse(parts[3], CultureInfo.InvariantCulture),
-                            Label = parts[4].Replace(comma, ','),
+                            Label = parts[4].Replace(commaReplacement, ','),
                             IsActive = true,
-                            Description = parts[5].Replace(comma, ','),
+                            Description = parts[5].Replace(commaReplacement, ','),
                             Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[6]),
-                            FillColor = parts[7].Replace(comma, ',')
+                            FillColor = parts[7].Replace(commaReplacement, ',')
                         };
                     }
                     else
@@ -200,11 +200,11 @@ namespace Common
                             Type = type,
                             Latitude = double.Parse(parts[2], CultureInfo.InvariantCulture),
                             Longitude = double.Parse(parts[3], CultureInfo.InvariantCulture),
-                            Label = parts[4].Replace(comma, ','),
+                            Label = parts[4].Replace(commaReplacement, ','),
                             IsActive = true,
-                            Description = parts[5].Replace(comma, ','),
+                            Description = parts[5].Replace(commaReplacement, ','),
                             Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[6]),
-                            FillColor = parts[7].Replace(comma, ','),
+                            FillColor = parts[7].Replace(commaReplacement, ','),
                             CreatorId = parts[8] == "" ? null : (System.Guid?)System.Guid.Parse(parts[8])
                         };
                     }
@@ -219,9 +219,9 @@ namespace Common
                             Type = type,
                             Latitude = double.Parse(parts[2], CultureInfo.InvariantCulture),
                             Longitude = double.Parse(parts[3], CultureInfo.InvariantCulture),
-                            Label = parts[4].Replace(comma, ','),
+                            Label = parts[4].Replace(commaReplacement, ','),
                             IsActive = true,
-                            Description = parts[5].Replace(comma, ','),
+                            Description = parts[5].Replace(commaReplacement, ','),
                             Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[6]),
                             IconName = parts[7]
                         };
@@ -234,9 +234,9 @@ namespace Common
                             Type = type,
                             Latitude = double.Parse(parts[2], CultureInfo.InvariantCulture),
                             Longitude = double.Parse(parts[3], CultureInfo.InvariantCulture),
-                            Label = parts[4].Replace(comma, ','),
+                            Label = parts[4].Replace(commaReplacement, ','),
                             IsActive = true,
-                            Description = parts[5].Replace(comma, ','),
+                            Description = parts[5].Replace(commaReplacement, ','),
                             Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[6]),
                             IconName = parts[7],
                             CreatorId = parts[8] == "" ? null : (System.Guid?)System.Guid.Parse(parts[8])
@@ -250,13 +250,13 @@ namespace Common
                             Type = type,
                             Latitude = double.Parse(parts[2], CultureInfo.InvariantCulture),
                             Longitude = double.Parse(parts[3], CultureInfo.InvariantCulture),
-                            Label = parts[4].Replace(comma, ','),
+                            Label = parts[4].Replace(commaReplacement, ','),
                             IsActive = true,
-                            Description = parts[5].Replace(comma, ','),
+                            Description = parts[5].Replace(commaReplacement, ','),
                             Level = (PlayerLevel)Enum.Parse(typeof(PlayerLevel), parts[6]),
                             IconName = parts[7],
                             CreatorId = parts[8] == "" ? null : (System.Guid?)System.Guid.Parse(parts[8]),
-                            FillColor = parts[9].Replace(comma, ',')
+                            FillColor = parts[9].Replace(commaReplacement, ',')
                         };
                     }
                     else
