@@ -25,9 +25,9 @@ namespace Mobile.Droid
                 imagePath += "@3x.png";
             }
 
-            using (Stream bt = Application.Context.Assets.Open(imagePath))
+            using (Stream stream = Application.Context.Assets.Open(imagePath))
             {                
-                return SKBitmap.Decode(bt);
+                return SKBitmap.Decode(stream);
             }    
         }
     }

@@ -47,8 +47,8 @@ namespace Mobile.Droid.Location
                 {
                     if (App.GameStatus.PlayerJoinResponse != null)
                     {
-                        // RefreshLocationPeriod is in seconds: 2.5 gives a 2500 ms delay.
-                        handler.PostDelayed(runnable, (long)(App.GameStatus.PlayerJoinResponse.RefreshLocationPeriod * 1000));
+                        // RefreshLocationPeriod is in seconds: 2 gives a 2000 ms delay.
+                        handler.PostDelayed(runnable, App.GameStatus.PlayerJoinResponse.RefreshLocationPeriod * 1000);
                     }
                     else
                     {
@@ -189,9 +189,7 @@ namespace Mobile.Droid.Location
             notificationIntent.PutExtra(Constants.SERVICE_STARTED_KEY, true);
 
             // UpdateCurrent replaces the extras of an existing pending intent with request code 0.
-            var pendingIntent = PendingIntent.GetActivity(this, 0, notificationIntent, PendingIntentFlags.UpdateCurrent);
-
-            return pendingIntent;
+            return PendingIntent.GetActivity(this, 0, notificationIntent, PendingIntentFlags.UpdateCurrent);
         }
 
         private Notification.Action BuildStopServiceAction()
@@ -200,10 +198,9 @@ namespace Mobile.Droid.Location
             stopServiceIntent.SetAction(Constants.ACTION_STOP_SERVICE);
             var stopServicePendingIntent = PendingIntent.GetService(this, 0, stopServiceIntent, 0);
 
-            var builder = new Notification.Action.Builder(Android.Resource.Drawable.IcMediaPause,
-                                                          "Stop Service",
-                                                          stopServicePendingIntent);
-            return builder.Build();
+            return new Notification.Action.Builder(Android.Resource.Drawable.IcMediaPause,
+                                                   "Stop Service",
+                                                   stopServicePendingIntent).Build();
         }
     }
 }
